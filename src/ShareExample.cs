@@ -1,0 +1,40 @@
+using System;
+using UnityEngine;
+
+public class ShareExample : MonoBehaviour {
+
+
+	void Start () {
+	
+	}
+	
+
+	void Update () {
+	
+	}
+
+	void OnGUI() {
+		// Sizes follow screen height. At 1080 px the font is 54 and buttons are 108 tall, at 5%,
+		// 17.5% and 30%.
+		GUI.skin.button.fontSize = (int)(0.05f * Screen.height);
+
+		Rect buttonRect = new Rect(0.1f * Screen.width, 0.05f * Screen.height, 0.8f * Screen.width, 0.1f * Screen.height);
+
+		if (GUI.Button(buttonRect, "Share Text")) {
+			EventHandler.Instance.ShareText();
+		}
+		
+		Rect buttontRect = new Rect(0.1f * Screen.width, 0.175f * Screen.height, 0.8f * Screen.width, 0.1f * Screen.height);
+
+		if (GUI.Button(buttontRect, "Share Picture")) {
+			EventHandler.Instance.SharePicture();
+		}
+
+		Rect buttonsRect = new Rect(0.1f * Screen.width, 0.3f * Screen.height, 0.8f * Screen.width, 0.1f * Screen.height);
+
+		if (GUI.Button(buttonsRect, "Share Mail")) {
+			EventHandler.Instance.ShareMail();
+		}
+		
+	}
+}
