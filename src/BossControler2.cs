@@ -22,11 +22,13 @@ public class BossControler2 : MonoBehaviour
 	public GameObject theend;
 	public GameObject UIRoot;
 	public GameObject introEnd;
+	public static BossControler2 instance;
 
 	void Start () 
 	{
 		anim = GetComponent<Animator> ();
 		sprite = GetComponent<SpriteRenderer> ();
+		instance = this;
 	}
 
 	void Update () 

@@ -15,7 +15,7 @@ public class CheckRay : MonoBehaviour
 		// Only colliders tagged Player set off the ray check.
 		if (coll.tag == "Player") 
         {
-            Raycast.instance.CheckRaycastX();
+            BossControler2.instance.CheckRaycastX();
 			Debug.Log("Check");
 		}
 	}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class MoveUI : MonoBehaviour 
+{
+	public static MoveUI instance;
+	public bool mHover;
+
+	void Awake () 
+	{
+		instance = this;
+	}
+}
