@@ -14,6 +14,9 @@ public static class Scenes
 		Engine.AddScene ("Menu", Menu);
 		Engine.AddScene ("Seasson", Seasson);
 		Engine.AddScene ("Level1", Level1);
+		Engine.AddScene ("Runner", Runner);
+		Engine.AddScene ("Boss1", Boss1);
+		Engine.AddScene ("Boss2", Boss2);
 	}
 
 	public static void Load (string name)
@@ -138,13 +141,12 @@ public static class Scenes
 		hero.deauflt = new Material { name = "Default" };
 		hero.caslte = Child (ui, "CastleLabel");
 		Fade (hero.caslte, 1, 1, 1);
-		hero.firework = Make ("Firework");
-		hero.firework.SetActive (false);
+		hero.firework = Hidden ("Firework");
 		Make ("Main Camera", x, 2).AddComponent<CameraFollow> ().player = go.transform;
 		return hero;
 	}
 
-	/// <summary>The first level: three chests on the way to the castle door.</summary>
+	/// <summary>The first level: three chests on the way to the castle door; behind the start, the level parts.</summary>
 	static void Level1 ()
 	{
 		GameObject ui = Level (300);
@@ -152,5 +154,101 @@ public static class Scenes
 		foreach (float x in new[] { 3f, 6f, 9f })
 			Box ("RuongVang", x, 0.5f, 0.6f, 0.6f, "RuongVang", true);
 		Box ("Door", 14, 1, 1, 2, "Door", true);
+		Box ("FallingPlatform", -6, 3, 2, 0.4f).AddComponent<FallingPlatform> ().downTime = 1;
+		GameObject obstacle = Make ("Obstacle", -10, 0.6f);
+		obstacle.AddComponent<ObstaclesControl> ();
+		Child (obstacle, "frontCheck1", -0.5f, -0.5f);
+		Child (obstacle, "frontCheck2", 0.5f, 0.5f);
+		ObjectPool pool = Make ("Pool", -14, 1).AddComponent<ObjectPool> ();
+		pool.prefabObj = Engine.Prefab (Make ("Coin"));
+		pool.amountObj = 2;
+		GameObject torch = Make ("Torch", -3, 1);
+		torch.AddComponent<Animator> ();
+		torch.AddComponent<AnimatorHandle> ().distance = 5;
+		Box ("LightMark", -18, 0.6f, 1, 1, trigger: true).AddComponent<Animator> ().gameObject.AddComponent<LightMark> ();
+		DemoScroll demo = Make ("DemoScroll").AddComponent<DemoScroll> ();
+		demo.scroll = Make ("Scroll");
+	}
+
+	/// <summary>The runner: ground, a pool of water in a gap, more ground and the flag.</summary>
+	static void Runner ()
+	{
+		Level (300);
+		GameObject go = Box ("Player", 0, 0.5f, 0.8f, 1, "Player", layer: Player);
+		go.AddComponent<Animator> ();
+		go.AddComponent<Rigidbody2D> ();
+		Players runner = go.AddComponent<Players> ();
+		runner.movementSpeed = 3;
+		runner.groundCheck = Child (go, "groundCheck", 0, -0.7f).transform;
+		Box ("Ground", 45, -0.5f, 64, 1, layer: Ground);
+		Box ("Water", 11.5f, -1.5f, 3, 1, "Water", true, 4);
+		Box ("Flag", 30, 1, 0.5f, 2, "Flag", true);
+	}
+
+	/// <summary>Boss 1, the flying witch, after the story intro (build index 4: the buttons wait for the intro).</summary>
+	static void Boss1 ()
+	{
+		GameObject ui = Level (300);
+		PlayerControl hero = Hero (0, ui);
+		hero.typePlayer = false;
+		IntroStoryUI intro = Make ("IntroStory").AddComponent<IntroStoryUI> ();
+		intro.story1 = Child (ui, "Story1");
+		Fade (intro.story1, 1, 0, 2);
+		intro.story2 = Hidden ("Story2");
+		intro.intro = Child (ui, "Intro");
+		Fade (intro.intro, 1, 0, 4);
+		intro.alpha = GameObject.Find ("Alpha");
+		intro.skip = Child (ui, "Skip");
+		GameObject go = Box ("Boss", 8, 4, 1.5f, 1.5f, "Boss", true);
+		go.AddComponent<Animator> ();
+		go.AddComponent<SpriteRenderer> ();
+		go.AddComponent<Rigidbody2D> ().gravityScale = 0;
+		AIBoss ai = go.AddComponent<AIBoss> ();
+		ai.speed = 0.5f;
+		ai.rateShoot = 1;
+		ai.players = hero.gameObject;
+		ai.posShoot = Child (go, "posShoot", 0, -1);
+		GameObject fire = Box ("Fire", 0, 0, 0.3f, 0.3f, "bulletBoss", true);
+		fire.AddComponent<Rigidbody2D> ().gravityScale = 0;
+		ai.bullet = Engine.Prefab (fire).GetComponent<Rigidbody2D> ();
+		Ending (go.AddComponent<BossControler> (), ui);
+	}
+
+	/// <summary>Boss 2, walking between two HitCheck markers, seeing the hero with its ray.</summary>
+	static void Boss2 ()
+	{
+		GameObject ui = Level (300);
+		PlayerControl hero = Hero (0, ui);
+		GameObject sword = Child (hero.gameObject, "Sword", 0.8f, 0);
+		sword.tag = "Attack";
+		sword.AddComponent<BoxCollider2D> ().isTrigger = true;
+		sword.SetActive (false);
+		GameObject go = Box ("Boss2", 10, 1, 1.5f, 2, "Boss2");
+		go.AddComponent<Animator> ();
+		go.AddComponent<SpriteRenderer> ().sprite = new Sprite { name = "Nghi_0" };
+		go.AddComponent<Rigidbody2D> ();
+		BossControler2 boss = go.AddComponent<BossControler2> ();
+		boss.collisionMask = 1 << Player;
+		boss.distanceX = 15;
+		boss.distanceY = 2;
+		boss.start = Child (go, "start").transform;
+		Ending (boss, ui);
+		Box ("HitCheck", 3, 1, 0.5f, 2, "HitCheck", true);
+		Box ("HitCheck", 17, 1, 0.5f, 2, "HitCheck", true);
+		Box ("CheckRay", 2, 1, 0.5f, 2, trigger: true).AddComponent<CheckRay> ();
+	}
+
+	/// <summary>A boss's hit materials and the ending objects: the end screen, the interface and the closing intro.</summary>
+	static void Ending (MonoBehaviour boss, GameObject ui)
+	{
+		Fill (boss, name => new Material { name = name });
+		Fill (boss, name => name == "UIRoot" ? ui : Hidden (name));
+	}
+
+	static GameObject Hidden (string name)
+	{
+		GameObject go = Make (name);
+		go.SetActive (false);
+		return go;
 	}
 }

@@ -161,6 +161,8 @@ public class GameControler : MonoBehaviour
 	{
 		ShowRuongVang ();
 		ShowScores ();
+		LifeUI ();
+		EscapeHandle ();
 	}
 
 	void ShowScores()
@@ -363,6 +365,7 @@ public class GameControler : MonoBehaviour
 
         if (turnOffWin)
         {
+            Invoke("DelaySoundWin", 1f);
         }
 
 		// The player is deactivated again 1.5 s later, in case something turned it back on in
