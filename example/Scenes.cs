@@ -89,7 +89,7 @@ public static class Scenes
 		Make ("ScoresLevel", tag: "ScoresLevel").AddComponent<UILabel> ();
 	}
 
-	/// <summary>What every level holds: the controller, the interface, music, sounds, effects, ads and the ground.</summary>
+	/// <summary>What every level holds: the controller, the interface, music, sounds, effects and ads.</summary>
 	static GameObject Level (float clock)
 	{
 		Make ("GameControler").AddComponent<GameControler> ();
@@ -115,11 +115,10 @@ public static class Scenes
 		Fill (effects.AddComponent<SoundEffectsHelper> (), name => new AudioClip { name = name });
 		Fill (effects.AddComponent<SpecialEffect> (), name => Engine.Prefab (new GameObject (name)));
 		Make ("Admob").AddComponent<GoogleMobileAdsDemoScriptCustom> ();
-		Box ("Ground", 20, -0.5f, 60, 1, layer: Ground);
 		return ui;
 	}
 
-	/// <summary>The hero, standing on the ground at x, with its ground check, gun, rocket and castle label.</summary>
+	/// <summary>The hero, standing on the ground at x, with the camera, the ground, its ground check, gun, rocket and castle label.</summary>
 	static PlayerControl Hero (float x, GameObject ui)
 	{
 		GameObject go = Make ("Player", x, 0.6f, "Player", Player);
@@ -143,6 +142,7 @@ public static class Scenes
 		Fade (hero.caslte, 1, 1, 1);
 		hero.firework = Hidden ("Firework");
 		Make ("Main Camera", x, 2).AddComponent<CameraFollow> ().player = go.transform;
+		Box ("Ground", 20, -0.5f, 60, 1, layer: Ground);
 		return hero;
 	}
 
@@ -154,6 +154,7 @@ public static class Scenes
 		foreach (float x in new[] { 3f, 6f, 9f })
 			Box ("RuongVang", x, 0.5f, 0.6f, 0.6f, "RuongVang", true);
 		Box ("Door", 14, 1, 1, 2, "Door", true);
+		Make ("Gate", 14, 1).AddComponent<Animator> ().gameObject.AddComponent<DoorHandle> ();
 		Box ("FallingPlatform", -6, 3, 2, 0.4f).AddComponent<FallingPlatform> ().downTime = 1;
 		GameObject obstacle = Make ("Obstacle", -10, 0.6f);
 		obstacle.AddComponent<ObstaclesControl> ();
@@ -179,9 +180,10 @@ public static class Scenes
 		go.AddComponent<Rigidbody2D> ();
 		Players runner = go.AddComponent<Players> ();
 		runner.movementSpeed = 3;
-		runner.groundCheck = Child (go, "groundCheck", 0, -0.7f).transform;
+		runner.groundCheck = Child (go, "groundCheck", 0, -0.55f).transform;
+		Box ("Ground", 2, -0.5f, 18, 1, layer: Ground);
 		Box ("Ground", 45, -0.5f, 64, 1, layer: Ground);
-		Box ("Water", 11.5f, -1.5f, 3, 1, "Water", true, 4);
+		Box ("Water", 12, -1.5f, 2, 1, "Water", true, 4);
 		Box ("Flag", 30, 1, 0.5f, 2, "Flag", true);
 	}
 

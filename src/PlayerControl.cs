@@ -73,6 +73,10 @@ public class PlayerControl : MonoBehaviour {
        
 
 		float moveInput = Input.GetAxis ("Horizontal");
+		if (PlayerControllerStates.Instance.isMoveRight)
+			moveInput = 1f;
+		if (PlayerControllerStates.Instance.isMoveLeft)
+			moveInput = -1f;
 		UpdateMovementHandlerUI(moveInput);
 
 		// This branch runs every frame while the bar is at or below zero, and each pass queues

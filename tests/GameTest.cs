@@ -28,5 +28,15 @@ public abstract class GameTest : IDisposable
 
 	protected static T Find<T> (string name) where T : class => GameObject.Find (name).GetComponent<T> ();
 
+	/// <summary>A box with the tag where the hero stands, met in one frame.</summary>
+	protected static GameObject Touch (string tag, bool trigger)
+	{
+		GameObject thing = new GameObject (tag) { tag = tag };
+		thing.transform.position = PlayerControl.instancePlayer.transform.position;
+		thing.AddComponent<BoxCollider2D> ().isTrigger = trigger;
+		Engine.Frame ();
+		return thing;
+	}
+
 	public void Dispose () => Console.SetOut (console);
 }
