@@ -193,6 +193,7 @@ public static class Scenes
 		GameObject ui = Level (300);
 		PlayerControl hero = Hero (0, ui);
 		hero.typePlayer = false;
+		hero.gameObject.AddComponent<AttackPlayer> ();
 		IntroStoryUI intro = Make ("IntroStory").AddComponent<IntroStoryUI> ();
 		intro.story1 = Child (ui, "Story1");
 		Fade (intro.story1, 1, 0, 2);
@@ -221,6 +222,9 @@ public static class Scenes
 	{
 		GameObject ui = Level (300);
 		PlayerControl hero = Hero (0, ui);
+		GameObject body = Child (hero.gameObject, "Body");
+		body.tag = "Player1";
+		body.AddComponent<BoxCollider2D> ().isTrigger = true;
 		GameObject sword = Child (hero.gameObject, "Sword", 0.8f, 0);
 		sword.tag = "Attack";
 		sword.AddComponent<BoxCollider2D> ().isTrigger = true;
@@ -235,7 +239,7 @@ public static class Scenes
 		boss.distanceY = 2;
 		boss.start = Child (go, "start").transform;
 		Ending (boss, ui);
-		Box ("HitCheck", 3, 1, 0.5f, 2, "HitCheck", true);
+		Box ("HitCheck", -3, 1, 0.5f, 2, "HitCheck", true);
 		Box ("HitCheck", 17, 1, 0.5f, 2, "HitCheck", true);
 		Box ("CheckRay", 2, 1, 0.5f, 2, trigger: true).AddComponent<CheckRay> ();
 	}

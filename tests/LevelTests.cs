@@ -109,7 +109,7 @@ public class LevelTests : GameTest
 		Assert.Equal (1, PlayerPrefs.GetInt ("Level1_star_2"));
 		Assert.Equal (0, PlayerPrefs.GetInt ("Level1_star_3"));
 		Assert.Equal (1, PlayerPrefs.GetInt ("Level1_completed"));
-		Engine.Run (1);
+		Engine.Run (1.1f);
 		Assert.Contains ("Sound: winSound", Output);
 
 		Complete (3, 450);
