@@ -13,7 +13,6 @@ namespace UnityEngine
 		public void SetTrigger(string name) => parameters[name] = true;
 		public void SetFloat(string name, float value) => parameters[name] = value;
 		public bool GetBool(string name) => parameters.TryGetValue(name, out object v) && (bool)v;
-		public float GetFloat(string name) => parameters.TryGetValue(name, out object v) ? (float)v : 0;
 	}
 
 	public class Sprite : Object { }
