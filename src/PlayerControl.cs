@@ -15,6 +15,7 @@ public class PlayerControl : MonoBehaviour {
     // A position marking where to check if the player is grounded
     bool jumped = false;
 	bool doubleJump=false;
+	bool dead=false;
 	bool enableSheild=false;
 	bool save = false;
 	/// <summary>
@@ -79,9 +80,9 @@ public class PlayerControl : MonoBehaviour {
 			moveInput = -1f;
 		UpdateMovementHandlerUI(moveInput);
 
-		// This branch runs every frame while the bar is at or below zero, and each pass queues
-		// another DelayLevelFail.
-		if (HandleProgressBarPlayer.valueProcess <= 0) {
+		// Runs once, the first frame the bar is at or below zero.
+		if (HandleProgressBarPlayer.valueProcess <= 0 && !dead) {
+			dead = true;
 			anim.SetTrigger("Die");		
 			Invoke ("DelayLevelFail",2f);
 			speed = 0f;
@@ -271,14 +272,13 @@ public class PlayerControl : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Runs every physics step during overlap. Fire drains 0.0005 and one life per step; Boss
-	/// drains the same without touching life.
+	/// Runs every physics step during overlap. Fire and Boss drain 0.0005 per step; the life that
+	/// Fire takes goes once, on entering.
 	/// </summary>
 	void OnTriggerStay2D(Collider2D coll ){
 		if (coll.gameObject.tag == "Fire") {
             sprite.material = mat;
 			Invoke ("HitMat", .005f);
-			life--;
 			HandleProgressBarPlayer.valueProcess -= 0.0005f;
 		}
 		if (coll.gameObject.tag == "Boss") {

@@ -88,6 +88,10 @@ public class HeroTests : GameTest
 		Touch ("Fire", true).SetActive (false);
 		Assert.Equal (0.5f, HandleProgressBarPlayer.valueProcess, 3);
 		Assert.Equal (2, PlayerControl.life);
+		GameObject fire = Touch ("Fire", true);
+		Engine.Run (0.5f);
+		fire.SetActive (false);
+		Assert.Equal (1, PlayerControl.life);
 		HandleProgressBarPlayer.valueProcess = 0.9f;
 		hero.EnergyPlayer ();
 		Assert.Equal (1.4f, HandleProgressBarPlayer.valueProcess, 3);
@@ -100,6 +104,8 @@ public class HeroTests : GameTest
 		Assert.Null (GameObject.Find ("LevelFailedDialog"));
 		Engine.Run (0.2f);
 		Assert.NotNull (GameObject.Find ("LevelFailedDialog"));
+		Engine.Run (3f);
+		Assert.Equal (2, Output.Split ("Interstitial shown").Length);
 	}
 
 	[Fact]
