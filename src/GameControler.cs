@@ -102,9 +102,6 @@ public class GameControler : MonoBehaviour
 		HandleProgressBarPlayer.valueProcess = 1f;
 		ProgressBarBoss.valueProcess = 1f;
         GoogleMobileAdsDemoScriptCustom.InstanceAdmob.RequestInterstitial();
-		// Marks the level completed in the profile as soon as it starts, before any stars are
-		// earned.
-		MarkLevelCompleted();
 	}
 
 
@@ -374,6 +371,7 @@ public class GameControler : MonoBehaviour
 		// LoadStarLevel reads the star objects' active state, so it must run after SetStars;
 		// GetStarSeason in turn reads the starCount it sets.
 		LoadStarLevel ();
+		MarkLevelCompleted ();
 		finalScores.text = "" + scoresTotal;
 		GetStarSeason ();
 		GetcoinsItemLevel ();
@@ -445,12 +443,10 @@ public class GameControler : MonoBehaviour
 	{
         PlayerControl.life = 3;
 		coinsItem = 0;
-		// Both MadLevel.LoadNext and LoadLevelAsync start a scene load here; PlayerPrefs records
-		// the index of the scene that is still current.
+		// MadLevel.LoadNext starts the scene load; PlayerPrefs records the index of the scene that
+		// is still current.
 		MadLevelManager.MadLevel.LoadNext ();
-		int nexLevel = Application.loadedLevel;
 		checkMusicPlayGame = false;
-		AsyncOperation async = Application.LoadLevelAsync (nexLevel + 1);
 		PlayerPrefs.SetInt ("Seasson", Application.loadedLevel);
         PlayerControl.ruongVang = 0;
 		checkClock = false;

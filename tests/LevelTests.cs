@@ -16,7 +16,7 @@ public class LevelTests : GameTest
 		Assert.Equal (1, HandleProgressBarPlayer.slider.value);
 		Assert.Equal (1, ProgressBarBoss.slider.value);
 		Assert.Contains ("Interstitial loaded", Output);
-		Assert.Equal (1, PlayerPrefs.GetInt ("Level1_completed"));
+		Assert.Equal (0, PlayerPrefs.GetInt ("Level1_completed"));
 		Engine.Run (0.2f);
 		foreach (string name in buttons)
 			Assert.NotNull (GameObject.Find (name));

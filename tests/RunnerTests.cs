@@ -45,6 +45,7 @@ public class RunnerTests : GameTest
 		Start (29, 0.5f);
 		Engine.Run (0.5f);
 		Assert.NotNull (GameObject.Find ("LevelCompletedDialog"));
+		Assert.Equal (1, PlayerPrefs.GetInt ("Runner_completed"));
 		Start (20, -6);
 		Engine.Frame ();
 		Assert.NotNull (GameObject.Find ("LevelFailedDialog"));

@@ -40,8 +40,6 @@ namespace UnityEngine
 		public static void DeleteAll() => prefs.Clear();
 	}
 
-	public class AsyncOperation { }
-
 	public static class Application
 	{
 		public static int loadedLevel { get; internal set; }
@@ -51,12 +49,6 @@ namespace UnityEngine
 		public static void LoadLevel(int index) => Engine.pendingLevel = index;
 
 		public static void LoadLevel(string name) => LoadLevel(Engine.scenes.FindIndex(s => s.name == name));
-
-		public static AsyncOperation LoadLevelAsync(int index)
-		{
-			LoadLevel(index);
-			return new AsyncOperation();
-		}
 
 		/// <summary>The phone's browser is not here: the address is printed.</summary>
 		public static void OpenURL(string url) => Console.WriteLine("Open URL: " + url);
