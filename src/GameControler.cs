@@ -165,11 +165,11 @@ public class GameControler : MonoBehaviour
 	void ShowScores()
 	{
 		// Counts the label up by 10 per frame until it reaches scoresTotal. The label must always
-		// hold an integer string, or int.Parse throws. The shown value can run up to 10 past the
-		// total, e.g. a total of 25 shows 0, 10, 20, 30.
+		// hold an integer string, or int.Parse throws. The last step stops at the total, e.g. a
+		// total of 25 shows 0, 10, 20, 25.
 		if (int.Parse(ScoresLabel.text) < scoresTotal) 
 		{
-			ScoresLabel.text = scoreT.ToString();
+			ScoresLabel.text = Mathf.Min(scoreT, (int)scoresTotal).ToString();
 			scoreT = scoreT + 10;
 		}
 		
@@ -314,14 +314,13 @@ public class GameControler : MonoBehaviour
 	public void ButtonPause()
 	{
 		PauseGame();
-		SetFalseButton ();
 
-		// SetFalseButton has just run, so this test only passes if backButton is missing or has
-		// been reactivated.
+		// The hover is cleared only when the buttons were shown when the pause came.
 		if (backButton.activeSelf)
 		{
 			MoveUI.instance.mHover = false;
 		}
+		SetFalseButton ();
     }
 
 	public void ButtonResume()

@@ -31,21 +31,21 @@ public class ScoresLeaderboard : MonoBehaviour {
     private void Unlock_Achievements()
     {
         float tempAchivement = PlayerPrefs.GetFloat("ScoreTotalLevel");
-        // Bands do not overlap, so one call unlocks at most the current band, e.g. 12000 unlocks
-        // only cap3. 1000 or less unlocks nothing.
-        if (tempAchivement > 1000 && tempAchivement <= 5000)
+        // Every threshold passed is unlocked, e.g. 12000 unlocks cap1 to cap3. 1000 or less
+        // unlocks nothing.
+        if (tempAchivement > 1000)
         {
             GooglePlay.unlockAchievements(GooglePlay.cap1);
         }
-        if (tempAchivement > 5000 && tempAchivement <= 10000)
+        if (tempAchivement > 5000)
         {
             GooglePlay.unlockAchievements(GooglePlay.cap2);
         }
-        if (tempAchivement > 10000 && tempAchivement <= 15000)
+        if (tempAchivement > 10000)
         {
             GooglePlay.unlockAchievements(GooglePlay.cap3);
         }
-        if (tempAchivement > 15000 && tempAchivement <= 20000)
+        if (tempAchivement > 15000)
         {
             GooglePlay.unlockAchievements(GooglePlay.cap4);
         }

@@ -25,9 +25,9 @@ public class ServiceTests : GameTest
 	[Theory]
 	[InlineData (1000, "1000", "")]
 	[InlineData (1234.9f, "1234", "YOUR_ACHIEVEMENT_ID_1 100%")]
-	[InlineData (12000, "12000", "YOUR_ACHIEVEMENT_ID_3 100%")]
-	[InlineData (25000, "25000", "YOUR_ACHIEVEMENT_ID_5 100%")]
-	public void LeaderboardGetsTheTotalAndOneBandsAchievement (float total, string posted, string achievements)
+	[InlineData (12000, "12000", "YOUR_ACHIEVEMENT_ID_1 100%, YOUR_ACHIEVEMENT_ID_2 100%, YOUR_ACHIEVEMENT_ID_3 100%")]
+	[InlineData (25000, "25000", "YOUR_ACHIEVEMENT_ID_1 100%, YOUR_ACHIEVEMENT_ID_2 100%, YOUR_ACHIEVEMENT_ID_3 100%, YOUR_ACHIEVEMENT_ID_4 100%, YOUR_ACHIEVEMENT_ID_5 100%")]
+	public void LeaderboardGetsTheTotalAndEveryAchievementItPassed (float total, string posted, string achievements)
 	{
 		PlayerPrefs.SetFloat ("ScoreTotalLevel", total);
 		Scenes.Load ("Menu");

@@ -97,6 +97,7 @@ namespace UnityEngine
 	public static class Mathf
 	{
 		public static float Abs(float f) => Math.Abs(f);
+		public static int Min(int a, int b) => Math.Min(a, b);
 
 		public static int FloorToInt(float f) => (int)Math.Floor(f);
 	}
