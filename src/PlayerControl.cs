@@ -1,5 +1,4 @@
 using UnityEngine;
-using Application = UnityEngine.Application;
 
 /// <summary>
 /// Hero controller: movement, single and double jump, shooting, tag-based damage, pickups,

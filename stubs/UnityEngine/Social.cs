@@ -18,10 +18,6 @@ namespace UnityEngine.SocialPlatforms
 	}
 }
 
-namespace UnityEngine.UI
-{
-}
-
 namespace UnityEngine
 {
 	public static class Social
