@@ -73,7 +73,6 @@ public class BossControler : MonoBehaviour
 			if(ProgressBarBoss.valueProcess <= 0)
 			{
                 PlayerPrefs.SetInt("LastWorld1", Application.loadedLevel);
-                PlayerPrefs.SetInt("LastWorld1", Application.loadedLevel);
 				anim.SetTrigger("Die");
 				// Turning the body kinematic also stops AIBoss on the same object from shooting.
 				rigidbody2D.isKinematic = true;
