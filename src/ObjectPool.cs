@@ -44,11 +44,9 @@ public class ObjectPool : MonoBehaviour
 		for (int i = 0; i < amountObj; i++)
 		{
 			// Activates the first free object at the pool's own position and rotation. If all are
-			// in use, nothing happens; randomX is not applied.
+			// in use, nothing happens.
 			if (!obj[i].activeSelf)
 			{
-                float randomX = Random.Range(posX, posX1);
-
                 obj[i].SetActive(true);
                 obj[i].transform.position = transform.position;
                 obj[i].transform.rotation = transform.rotation;

@@ -102,7 +102,7 @@ public class PlayerControl : MonoBehaviour {
 
         // Grounded when any layerMask collider overlaps a 0.2 radius circle at groundCheck. The
         // field is static, so the last instance to run sets it for all.
-        grounded = Physics2D.OverlapCircle(groundCheck.position, groundedRadius, (int) layerMask);
+        grounded = Physics2D.OverlapCircle(groundCheck.position, groundedRadius, layerMask);
         
 
 

@@ -24,8 +24,7 @@ public class ScoresLeaderboard : MonoBehaviour {
     {
         tempScores = PlayerPrefs.GetFloat("ScoreTotalLevel");
         // The fraction is cut off: 1234.9 posts as 1234.
-        long temScores = (long)(tempScores);
-        GooglePlay.addScoreLeaderBoard(temScores);
+        GooglePlay.addScoreLeaderBoard((long)tempScores);
         Unlock_Achievements();
     }
     private void Unlock_Achievements()

@@ -1,4 +1,4 @@
-// Stand-in for Unity's math types: vectors, a rotation about z, colours, rectangles, Mathf and Random.
+// Stand-in for Unity's math types: vectors, a rotation about z, colours, rectangles and Mathf.
 using System;
 
 namespace UnityEngine
@@ -100,12 +100,5 @@ namespace UnityEngine
 		public static int Min(int a, int b) => Math.Min(a, b);
 
 		public static int FloorToInt(float f) => (int)Math.Floor(f);
-	}
-
-	public static class Random
-	{
-		static readonly System.Random random = new System.Random();
-
-		public static float Range(float min, float max) => min + (float)random.NextDouble() * (max - min);
 	}
 }
