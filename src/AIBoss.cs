@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class AIBoss : MonoBehaviour 
 {
-	Vector2 player;
+	Vector2 playerPosition;
 	Vector2 dirPlayer;
 	float xBoss;
 	float yBoss;
@@ -32,11 +32,11 @@ public class AIBoss : MonoBehaviour
         // that point.
         if (players.activeSelf)
         {
-           player = GameObject.Find("Player").transform.position;
+           playerPosition = GameObject.Find("Player").transform.position;
         }
 
-		xBoss = player.x - transform.position.x;
-		yBoss = player.y - transform.position.y;
+		xBoss = playerPosition.x - transform.position.x;
+		yBoss = playerPosition.y - transform.position.y;
 
 		dirPlayer = new Vector2 (xBoss, yBoss);
 
@@ -63,7 +63,7 @@ public class AIBoss : MonoBehaviour
             {
                 // Fires only when the player is below the boss, and never once the boss has turned
                 // kinematic after dying.
-                if (player.y < transform.position.y)
+                if (playerPosition.y < transform.position.y)
                 {
                     Rigidbody2D fire = Instantiate(bullet, posShoot.transform.position, Quaternion.identity) as Rigidbody2D;
                     anim.SetTrigger("Attack");

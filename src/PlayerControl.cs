@@ -160,8 +160,8 @@ public class PlayerControl : MonoBehaviour {
 	//Thoi gian song voi quai
 	void DelayIsTrigger(){
 		
-		Collider2D[] collider2 = GetComponents<Collider2D>();
-		foreach (Collider2D c in collider2) {
+		Collider2D[] colliders = GetComponents<Collider2D>();
+		foreach (Collider2D c in colliders) {
 			
 			c.isTrigger=true;
 		}
@@ -169,8 +169,8 @@ public class PlayerControl : MonoBehaviour {
 	//Thoi gian huyen song voi quai
 	void DelayIsTriggerFalse(){
 		
-		Collider2D[] collider2 = GetComponents<Collider2D>();
-		foreach (Collider2D c in collider2) {
+		Collider2D[] colliders = GetComponents<Collider2D>();
+		foreach (Collider2D c in colliders) {
 			
 			c.isTrigger=false;
 		}

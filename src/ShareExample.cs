@@ -18,21 +18,21 @@ public class ShareExample : MonoBehaviour {
 		// 17.5% and 30%.
 		GUI.skin.button.fontSize = (int)(0.05f * Screen.height);
 
-		Rect buttonRect = new Rect(0.1f * Screen.width, 0.05f * Screen.height, 0.8f * Screen.width, 0.1f * Screen.height);
+		Rect shareTextRect = new Rect(0.1f * Screen.width, 0.05f * Screen.height, 0.8f * Screen.width, 0.1f * Screen.height);
 
-		if (GUI.Button(buttonRect, "Share Text")) {
+		if (GUI.Button(shareTextRect, "Share Text")) {
 			EventHandler.Instance.ShareText();
 		}
 		
-		Rect buttontRect = new Rect(0.1f * Screen.width, 0.175f * Screen.height, 0.8f * Screen.width, 0.1f * Screen.height);
+		Rect sharePictureRect = new Rect(0.1f * Screen.width, 0.175f * Screen.height, 0.8f * Screen.width, 0.1f * Screen.height);
 
-		if (GUI.Button(buttontRect, "Share Picture")) {
+		if (GUI.Button(sharePictureRect, "Share Picture")) {
 			EventHandler.Instance.SharePicture();
 		}
 
-		Rect buttonsRect = new Rect(0.1f * Screen.width, 0.3f * Screen.height, 0.8f * Screen.width, 0.1f * Screen.height);
+		Rect shareMailRect = new Rect(0.1f * Screen.width, 0.3f * Screen.height, 0.8f * Screen.width, 0.1f * Screen.height);
 
-		if (GUI.Button(buttonsRect, "Share Mail")) {
+		if (GUI.Button(shareMailRect, "Share Mail")) {
 			EventHandler.Instance.ShareMail();
 		}
 		
