@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>The engine rules that the jobs rest on, seen through the game's own scripts.</summary>
+/// <summary>The engine rules that the game rests on, seen through the game's own scripts.</summary>
 public class EngineTests : GameTest
 {
 	[Fact]
